@@ -1,0 +1,20 @@
+/*
+ * Shows both dropdowns' selected indices in a label on button click, or an error when the
+ * placeholder dropdown's value is -1 or less, meaning nothing is chosen.
+ */
+using TMPro;
+using UnityEngine;
+
+public class DropdownSample : MonoBehaviour
+{
+    [SerializeField] private TextMeshProUGUI text;
+    [SerializeField] private TMP_Dropdown dropdownWithoutPlaceholder;
+    [SerializeField] private TMP_Dropdown dropdownWithPlaceholder;
+
+    public void OnButtonClick()
+    {
+        text.text = dropdownWithPlaceholder.value > -1 ?
+            "Selected values:\n" + dropdownWithoutPlaceholder.value + " - " + dropdownWithPlaceholder.value :
+            "Error: Please make a selection";
+    }
+}
