@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Writes user records to JSONData.json under the data path.
+/// Saves and loads the user records in JSONData.json under the data path.
 /// </summary>
 public class JSONSystem
 {
@@ -11,18 +11,18 @@ public class JSONSystem
 
     public void DataToJSON(ListUser list) // Converts Data to JSON File
     {
-        //Loop through all users in ListUser
-
-        foreach (var user in list.lstUser)
-        {
-            string json = JsonUtility.ToJson(user, true);
-            // Each pass overwrites the file, so only the last user in the list remains on disk.
-            File.WriteAllText(filePath, json);
-        }
+        // The whole list is written as one document, so every user stays on disk.
+        string json = JsonUtility.ToJson(list, true);
+        File.WriteAllText(filePath, json);
     }
 
     public ListUser JSONToData()
     {
-        return null;
+        // Nothing saved yet means no users.
+        if (!File.Exists(filePath))
+        {
+            return new ListUser();
+        }
+        return JsonUtility.FromJson<ListUser>(File.ReadAllText(filePath));
     }
 }

@@ -14,11 +14,19 @@ public class Login : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads scene 2 whatever is typed in the fields.
+    /// Loads scene 2 when the typed username and password match a saved user.
     /// </summary>
     public void SignIn()
     {
-        SceneManager.LoadScene(2);
+        foreach (User user in new JSONSystem().JSONToData().lstUser)
+        {
+            if (user.username == login_Username.text && user.password == login_Password.text)
+            {
+                SceneManager.LoadScene(2);
+                return;
+            }
+        }
+        Debug.Log("Wrong username or password.");
     }
 
     /// <summary>

@@ -9,10 +9,19 @@ public class Register : MonoBehaviour
     [SerializeField] private InputField register_phoneNumber;
 
     /// <summary>
-    /// Both buttons return to scene 0 without reading the input fields.
+    /// Adds the typed user to the saved users, then returns to scene 0.
     /// </summary>
     public void SignUp()
     {
+        JSONSystem jsonSystem = new JSONSystem();
+        ListUser list = jsonSystem.JSONToData();
+        list.lstUser.Add(new User
+        {
+            username = register_username.text,
+            password = register_password.text,
+            phoneNumber = register_phoneNumber.text
+        });
+        jsonSystem.DataToJSON(list);
         SceneManager.LoadScene(0);
     }
 

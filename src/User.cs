@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // Setting up JSON Objects
+[System.Serializable]
 public class User
 {
     public string username;
@@ -12,6 +13,7 @@ public class User
 /// <summary>
 /// Wrapper for a list of users, since JsonUtility cannot serialize a bare list.
 /// </summary>
+[System.Serializable]
 public class ListUser
 {
     public List<User> lstUser;
