@@ -94,13 +94,16 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
-    public void HealthBarColourBandsSplitAtThirtyAndSeventy()
+    public void PlayerAndEnemyHealthColourBandsSplitAtThirtyAndSeventy()
     {
         (PlayerHealth health, _, Image fill) = HealthBar(body);
+        Image enemyFill = Make("Fill").AddComponent<Image>();
+        EnemyHealth enemy = Make("Enemy").AddComponent<EnemyHealth>().SetField("gradient", Bands()).SetField("fill", enemyFill);
         foreach ((int value, Color colour) in new[] { (30, Red), (31, Yellow), (70, Yellow), (71, Green) })
         {
             health.SetHealthBarColor(value);
-            Assert.Equal(colour, fill.color);
+            enemy.SetHealthBarColor(value);
+            Assert.Equal((colour, colour), (fill.color, enemyFill.color));
         }
     }
 
