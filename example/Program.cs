@@ -124,7 +124,7 @@ void Frame(string message)
 {
     foreach (GameObject obj in scene.Where(obj => !obj.IsDestroyed() && obj.activeInHierarchy).ToList())
     {
-        obj.SendMessage(message, null);
+        obj.SendMessage(message);
     }
 }
 

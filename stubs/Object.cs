@@ -108,10 +108,11 @@ namespace UnityEngine
             T found = GetComponent<T>();
             foreach (Transform child in transform.children)
             {
-                if (found == null)
+                if (found != null)
                 {
-                    found = child.GetComponentInChildren<T>();
+                    break;
                 }
+                found = child.GetComponentInChildren<T>();
             }
             return found;
         }
