@@ -26,12 +26,6 @@ public class GateLevelTrigger : MonoBehaviour
         {
             GateLevelOnTrigger();
         }
-        else 
-        {
-            // Any frame without a press clears the flag, so the guard in GateLevelOnTrigger only
-            // blocks repeats within one frame.
-            isTrigger = false;
-        }
     }
 
     public void GateLevelOnTrigger()

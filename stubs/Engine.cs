@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
@@ -176,13 +177,32 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Public fields to and from JSON, handed on to System.Text.Json.
+    /// Public fields to and from JSON, handed on to System.Text.Json. As in the engine, a field
+    /// whose class, or list element class, lacks [System.Serializable] is skipped.
     /// </summary>
     public static class JsonUtility
     {
-        public static string ToJson(object obj, bool prettyPrint) =>
-            JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions { IncludeFields = true, WriteIndented = prettyPrint });
+        private static readonly JsonSerializerOptions options = new JsonSerializerOptions
+        {
+            IncludeFields = true,
+            TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { SkipUnserializable } }
+        };
 
-        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
+        private static void SkipUnserializable(JsonTypeInfo info)
+        {
+            foreach (JsonPropertyInfo property in info.Properties.ToList())
+            {
+                Type type = property.PropertyType.IsGenericType ? property.PropertyType.GetGenericArguments()[0] : property.PropertyType;
+                if (type.IsClass && !type.IsSerializable)
+                {
+                    info.Properties.Remove(property);
+                }
+            }
+        }
+
+        public static string ToJson(object obj, bool prettyPrint) =>
+            JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions(options) { WriteIndented = prettyPrint });
+
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
     }
 }
