@@ -30,7 +30,7 @@ public class EnemyAttack : MonoBehaviour
                     // frame.
                     player.SetSliderValue(player.playerData.health);
                     player.SetHealthBarColor(player.playerData.health);
-                    Debug.Log($"Hit player.");
+                    Debug.Log("Hit player.");
                     canAttack = 0f;
                 }
                 else

@@ -43,7 +43,7 @@ public class PlayerAttack : MonoBehaviour
                 enemy.EnemyHealthUpdate(-10);
                 enemy.SetSliderValue(enemy.enemyData.enemyHealth);
                 enemy.SetHealthBarColor(enemy.enemyData.enemyHealth);
-                Debug.Log($"Hit enemy.");
+                Debug.Log("Hit enemy.");
             }
         }
     }

@@ -14,7 +14,7 @@ public class TimelineSystem : MonoBehaviour
 
     private void Start()
     {
-        if ((timelineData.alreadyPlay == 0))
+        if (timelineData.alreadyPlay == 0)
         {
             director.gameObject.SetActive(true);
         }
