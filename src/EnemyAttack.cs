@@ -12,7 +12,7 @@ public class EnemyAttack : MonoBehaviour
     /// Seconds of contact built up since the last hit; it only grows while the player stays in the
     /// trigger.
     /// </summary>
-    private float canAttack;
+    private float contactTime;
 
     private void OnTriggerStay2D(Collider2D collision)
     {
@@ -23,7 +23,7 @@ public class EnemyAttack : MonoBehaviour
             {
                 // With attackSpeed 1.5 and 60 frames per second, about 90 frames of contact pass
                 // between hits.
-                if (enemyData.attackSpeed <= canAttack)
+                if (enemyData.attackSpeed <= contactTime)
                 {
                     player.PlayerHealthUpdate(-enemyData.inflictDamage);
                     // The bar is refreshed right away so it shows the new health on the same
@@ -31,11 +31,11 @@ public class EnemyAttack : MonoBehaviour
                     player.SetSliderValue(player.playerData.health);
                     player.SetHealthBarColor(player.playerData.health);
                     Debug.Log("Hit player.");
-                    canAttack = 0f;
+                    contactTime = 0f;
                 }
                 else
                 {
-                    canAttack += Time.deltaTime;
+                    contactTime += Time.deltaTime;
 
                 }
             }

@@ -55,13 +55,13 @@ public class EnemyHealth : MonoBehaviour
     /// Three color bands: 0-30 takes the low end of the gradient, 31-70 the middle and above 70 the
     /// top.
     /// </summary>
-    public void SetHealthBarColor(float valueTime)
+    public void SetHealthBarColor(float value)
     {
-        if (valueTime <= 30)
+        if (value <= 30)
         {
             fill.color = gradient.Evaluate(0f);
         }
-        else if (valueTime > 30 && valueTime <= 70)
+        else if (value > 30 && value <= 70)
         {
             fill.color = gradient.Evaluate(0.5f);
         }

@@ -10,7 +10,7 @@ public class EnemyMovement : MonoBehaviour
     [SerializeField] private Transform target;
 
     private Animator enemyAnimator;
-    private Vector3 enemyPosition;
+    private Vector3 enemyDirection;
     private NavMeshAgent agent;
 
     private void Start()
@@ -26,15 +26,15 @@ public class EnemyMovement : MonoBehaviour
     private void Update()
     {
         // The normalized direction feeds the animator blend values, each in -1..1.
-        enemyPosition = (target.position - transform.parent.position).normalized;
+        enemyDirection = (target.position - transform.parent.position).normalized;
         agent.SetDestination(target.position);
-        SetEnemyAnimator(enemyPosition, true);
+        SetEnemyAnimator(enemyDirection, true);
     }
 
-    private void SetEnemyAnimator(Vector3 enemyPosition, bool inRange) 
+    private void SetEnemyAnimator(Vector3 enemyDirection, bool inRange) 
     {
-        enemyAnimator.SetFloat("Horizontal", enemyPosition.x);
-        enemyAnimator.SetFloat("Vertical", enemyPosition.y);
+        enemyAnimator.SetFloat("Horizontal", enemyDirection.x);
+        enemyAnimator.SetFloat("Vertical", enemyDirection.y);
         enemyAnimator.SetBool("IsMoving", inRange);
     }
 }

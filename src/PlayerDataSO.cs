@@ -6,14 +6,14 @@ public class PlayerDataSO : ScriptableObject
     /// <summary>
     /// Default player stats; the asset values are what the game actually uses.
     /// </summary>
-    protected static Player playerSO = new Player();
+    protected static Player player = new Player();
 
-    public string playerName = playerSO.PlayerName;
-    public float moveSpeed = playerSO.MoveSpeed;
-    public float sanity = playerSO.Sanity;
-    public int health = playerSO.Health;
-    public int maxHealth = playerSO.MaxHealth;
-    public int status = playerSO.Status;
+    public string playerName = player.PlayerName;
+    public float moveSpeed = player.MoveSpeed;
+    public float sanity = player.Sanity;
+    public int health = player.Health;
+    public int maxHealth = player.MaxHealth;
+    public int status = player.Status;
 
     /// <summary>
     /// Health and sanity reset on unload; moveSpeed is left as it is.

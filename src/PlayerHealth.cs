@@ -48,13 +48,13 @@ public class PlayerHealth : MonoBehaviour
         }
     }
 
-    public void SetHealthBarColor(float valueTime)
+    public void SetHealthBarColor(float value)
     {
-        if (valueTime <= 30)
+        if (value <= 30)
         {
             fill.color = gradient.Evaluate(0f);
         }
-        else if (valueTime > 30 && valueTime <= 70)
+        else if (value > 30 && value <= 70)
         {
             fill.color = gradient.Evaluate(0.5f);
         }

@@ -26,9 +26,9 @@ public class PlayerSanity : MonoBehaviour
 
     public void SetSliderMaxValue(int value) => sanitySlider.maxValue = value;
 
-    public void SetSanityBarColor(float valueTime)
+    public void SetSanityBarColor(float value)
     {
-        if(valueTime > 0)
+        if(value > 0)
         {
             fill.color = gradient.Evaluate(1f);
         }
