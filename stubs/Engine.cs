@@ -193,7 +193,7 @@ namespace UnityEngine
             foreach (JsonPropertyInfo property in info.Properties.ToList())
             {
                 Type type = property.PropertyType.IsGenericType ? property.PropertyType.GetGenericArguments()[0] : property.PropertyType;
-                if (type.IsClass && !type.IsSerializable)
+                if (type.IsClass && !type.IsDefined(typeof(SerializableAttribute), false))
                 {
                     info.Properties.Remove(property);
                 }
